@@ -1,0 +1,53 @@
+using System;
+using Microsoft.DirectX;
+using GtaToFps.Data;
+using GtaToFps.Data.Scenery;
+
+namespace GtaToFps.Importer.GtaSanAndreas
+{
+    /// <summary>
+    /// Parses one San Andreas IPL instance line.
+    /// </summary>
+    class IplParser : IplData
+    {
+        public static IplData CreateInstance(string text)
+        {
+            // The line is lower-cased before splitting so the LOD prefix tests ignore case.
+            // Fields: 0 id, 1 name, 3-5 position, 6-9 quaternion X Y Z W.
+            string[] parts = text.ToLower().Split(_splitAt, StringSplitOptions.RemoveEmptyEntries);
+
+            IplData IplData = new IplData();
+            IplData.Id = Int32.Parse(parts[0]);
+
+            Quaternion quaternion = new Quaternion();
+            quaternion.X = Single.Parse(parts[6]);
+            quaternion.Y = Single.Parse(parts[7]);
+            quaternion.Z = Single.Parse(parts[8]);
+            quaternion.W = Single.Parse(parts[9]);
+
+            Vector3 translation = new Vector3();
+            translation.X = Single.Parse(parts[3]);
+            translation.Y = Single.Parse(parts[4]);
+            translation.Z = Single.Parse(parts[5]);
+
+            Vector3 scale = new Vector3(1.0f, 1.0f, 1.0f);
+            IplData.Matrix = new Matrix();
+            // Unit scale with no scaling or rotation centre, so the instance is rotated by the
+            // quaternion and then translated.
+            IplData.Matrix.Transform(Vector3.Empty, Quaternion.Identity, scale, Vector3.Empty, quaternion, translation);
+
+            IplData.Lod = Lod.High;
+            // Names starting with "lod" or "islandlod" become Medium; all others stay High.
+            if (parts[1].StartsWith("lod"))
+            {
+                IplData.Lod = Lod.Medium;
+            }
+            else if (parts[1].StartsWith("islandlod"))
+            {
+                IplData.Lod = Lod.Medium;
+            }
+
+            return IplData;
+        }
+    }
+}
