@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using GtaToFps.Data;
-using GtaToFps.Data.Xml;
 using GtaToFps.Data.Model;
 
 namespace GtaToFps.Exporter

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using Microsoft.DirectX;
 
 using GtaToFps.Data;
-using GtaToFps.Data.Model;
+using Model = GtaToFps.Data.Model;
 
 namespace GtaToFps.Importer
 {

@@ -1,6 +1,6 @@
 using System.Collections;
 using GtaToFps.Data;
-using GtaToFps.Data.Scenery;
+using static GtaToFps.Data.Scenery;
 using GtaToFps.Utils;
 
 namespace GtaToFps.Importer

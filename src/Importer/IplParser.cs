@@ -1,6 +1,6 @@
 using System;
 using Microsoft.DirectX;
-using GtaToFps.Data.Scenery;
+using static GtaToFps.Data.Scenery;
 
 namespace GtaToFps.Importer
 {

@@ -5,6 +5,7 @@ using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using GtaToFps.Data;
 using GtaToFps.Forms.Panes;
+using Material = Microsoft.DirectX.Direct3D.Material;
 
 namespace GtaToFps.View
 {

@@ -85,7 +85,7 @@ namespace GtaToFps.View
 					// Each model queued here is released again in PostRender, so the two calls
 					// must alternate once per frame.
 					chosenModel.SetRequired(true);
-					RenderQueue.State state = chosenModel.HasAlpha ? RenderQueue.State.Alpha : RenderQueue.State.Opaque;
+					RenderQueue.State state = chosenModel.HasAlpha ? RenderQueue.State.HasAlpha : 0;
 					renderQueue.Add(chosenModel, state, distance);
 					_rendered.Add(chosenModel);
 				}

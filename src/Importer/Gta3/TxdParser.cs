@@ -4,6 +4,7 @@ using System.IO;
 using GtaToFps.Data;
 using GtaToFps.Importer.RwTypes;
 using GtaToFps.Utils;
+using Texdict = GtaToFps.Data.Texdict;
 
 namespace GtaToFps.Importer.Gta3
 {

@@ -1,7 +1,7 @@
 using System;
 using Microsoft.DirectX;
 using GtaToFps.Data;
-using GtaToFps.Data.Scenery;
+using static GtaToFps.Data.Scenery;
 
 namespace GtaToFps.Importer.GtaSanAndreas
 {

@@ -76,7 +76,7 @@ namespace GtaToFps.Importer.RwTypes
             {
                 Uvs = new float[vertexCount * 2];
                 // These versions store each pair with the V value first, so the first float goes
-                // to slot 1. Versions other than these and 4099 leave every UV at zero.
+                // to slot 1. Versions other than these, 4099 and 6147 leave every UV at zero.
                 if (header.VersionNumber == 0 || header.VersionNumber == 2048 || header.VersionNumber == 3074)
                 {
                     for (int i = 0; i < vertexCount; i++)
@@ -85,7 +85,7 @@ namespace GtaToFps.Importer.RwTypes
                         Uvs[i * 2 + 0] = reader.ReadFloat32();
                     }
                 }
-                else if (header.VersionNumber == 4099)
+                else if (header.VersionNumber == 4099 || header.VersionNumber == 6147)
                 {
                     for (int i = 0; i < vertexCount; i++)
                     {
