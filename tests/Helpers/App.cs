@@ -245,6 +245,15 @@ namespace GtaToFps.Tests.Helpers
             return Device.PrimitiveCount;
         }
 
+        /// <summary>
+        /// Sends a mouse event of the given kind (Down, Move, Up, Wheel) to the 3D view.
+        /// </summary>
+        public void Mouse(string kind, MouseButtons button, int x, int y, int delta = 0)
+        {
+            typeof(Control).GetMethod("OnMouse" + kind, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Panes.Inner.DeviceControl, new object[] { new MouseEventArgs(button, 1, x, y, delta) });
+        }
+
         public static T Get<T>(object owner, string field)
         {
             return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);

@@ -10,8 +10,9 @@ namespace GtaToFps.Tests.Helpers
     /// <summary>
     /// A small game folder in a temporary directory, laid out as each game's loader reads it: the
     /// dat file, models/gta3.dir and gta3.img (San Andreas: the directory inside the img),
-    /// models/generic.txd, and ide and ipl files placing a house with its lod and a pane of glass,
-    /// with one bad line that the parsers report.
+    /// models/generic.txd, and ide and ipl files placing a house (2 triangles) with its lod (a
+    /// strip of 3) and a pane of glass (4, with alpha), with one bad line that the parsers report.
+    /// Seen from the starting camera the house is past its draw distance of 300, so its lod shows.
     /// </summary>
     public class GameFolder : IDisposable
     {
@@ -28,10 +29,10 @@ namespace GtaToFps.Tests.Helpers
             { "abchouse.dff", new TestModel { Positions = new float[] { 0, 0, 0, 1, 0, 0, 1, 1, 0, 0, 1, 0 },
                 Colors = new int[] { -1, -1, -1, -1 }, Uvs = new float[] { 0, 0, 1, 0, 1, 1, 0, 1 },
                 Indices = new[] { new[] { 0, 1, 2, 0, 2, 3 } }, Textures = new[] { "wall" } } },
-            { "lodhouse.dff", new TestModel { Positions = new float[] { 0, 0, 0, 1, 0, 0, 1, 1, 0 },
-                Indices = new[] { new[] { 0, 1, 2 } }, Textures = new string[] { null } } },
+            { "lodhouse.dff", new TestModel { Positions = new float[] { 0, 0, 0, 1, 0, 0, 0, 1, 0, 1, 1, 0, 2, 1, 0 },
+                Indices = new[] { new[] { 0, 1, 2, 3, 4 } }, Textures = new string[] { null }, IsTriStrip = true } },
             { "glass.dff", new TestModel { Positions = new float[] { 0, 0, 0, 1, 0, 0, 1, 1, 0, 0, 1, 0, 2, 1, 0 },
-                Uvs = new float[10], Indices = new[] { new[] { 0, 1, 2, 0, 2, 3, 1, 4, 2 } }, Textures = new[] { "window" } } },
+                Uvs = new float[10], Indices = new[] { new[] { 0, 1, 2, 0, 2, 3, 1, 4, 2, 2, 4, 3 } }, Textures = new[] { "window" } } },
         };
 
         public GameFolder(Project.Game game)
