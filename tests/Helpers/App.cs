@@ -246,12 +246,20 @@ namespace GtaToFps.Tests.Helpers
         }
 
         /// <summary>
-        /// Sends a mouse event of the given kind (Down, Move, Up, Wheel) to the 3D view.
+        /// Sends a mouse event of the given kind (Down, Move, Up) to the 3D view; the wheel goes
+        /// to the focused control, the view's pane once it is clicked.
         /// </summary>
         public void Mouse(string kind, MouseButtons button, int x, int y, int delta = 0)
         {
+            Control target = kind == "Wheel" ? FocusedIn(Form) : Panes.Inner.DeviceControl;
             typeof(Control).GetMethod("OnMouse" + kind, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(Panes.Inner.DeviceControl, new object[] { new MouseEventArgs(button, 1, x, y, delta) });
+                .Invoke(target, new object[] { new MouseEventArgs(button, 1, x, y, delta) });
+        }
+
+        private static Control FocusedIn(Control control)
+        {
+            return control.Focused ? control :
+                control.Controls.Cast<Control>().Select(FocusedIn).FirstOrDefault(c => c != null);
         }
 
         public static T Get<T>(object owner, string field)

@@ -68,6 +68,7 @@ namespace GtaToFps.Tests.Jobs
         {
             WithCity(app =>
             {
+                app.Mouse("Down", MouseButtons.Middle, 0, 0);
                 app.Mouse("Wheel", MouseButtons.None, 0, 0, -3500);
                 Assert.Equal(3, app.Frame());
                 app.Mouse("Wheel", MouseButtons.None, 0, 0, 3500);

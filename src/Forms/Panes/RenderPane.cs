@@ -29,9 +29,9 @@ namespace GtaToFps.Forms.Panes
             InitializeComponent();
 
             _deviceControl = new Renderer.D3D.Control(placeholderPanel, this);
-            // The wheel reaches the device control under the mouse; it is passed on as this
-            // pane's own MouseWheel.
-            _deviceControl.MouseWheel += new MouseEventHandler(deviceControl_MouseWheel);
+            // The wheel goes to the focused control, and the device control cannot take focus, so
+            // a click on it focuses this pane, whose MouseWheel steers the camera.
+            _deviceControl.MouseDown += new MouseEventHandler(deviceControl_MouseDown);
         }
 
         #endregion
@@ -73,9 +73,9 @@ namespace GtaToFps.Forms.Panes
         #endregion
         #region Events
 
-        private void deviceControl_MouseWheel(object sender, MouseEventArgs e)
+        private void deviceControl_MouseDown(object sender, MouseEventArgs e)
         {
-            OnMouseWheel(e);
+            Focus();
         }
 
         #endregion
