@@ -52,39 +52,24 @@ namespace GtaToFps.Tests.Helpers
         }
 
         /// <summary>
-        /// Starts the main window on the UI thread, runs the body there and closes the window.
+        /// Runs the body on the UI thread, where every window and control of the tests is made.
         /// </summary>
-        public static void Run(Action<App> body)
+        public static void OnUi(Action body)
         {
             Exception failure = null;
             using (ManualResetEvent done = new ManualResetEvent(false))
             {
                 _uiWork.Add(() =>
                 {
-                    // Panes of earlier windows stay subscribed to the project's static events; a
-                    // test starts as a fresh program would.
-                    foreach (string name in new[] { "OnLoad", "OnUnload", "OnVisibilityDataUpdate" })
-                    {
-                        typeof(Project).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-                    }
-                    App app = new App();
                     try
                     {
-                        app.Start();
-                        body(app);
+                        body();
                     }
                     catch (Exception e)
                     {
                         failure = e;
                     }
-                    finally
-                    {
-                        if (app.Form != null && !app.Form.IsDisposed)
-                        {
-                            app.Form.Dispose();
-                        }
-                        done.Set();
-                    }
+                    done.Set();
                 });
                 done.WaitOne();
             }
@@ -92,6 +77,35 @@ namespace GtaToFps.Tests.Helpers
             {
                 throw new Exception(failure.Message, failure);
             }
+        }
+
+        /// <summary>
+        /// Starts the main window on the UI thread, runs the body there and closes the window.
+        /// </summary>
+        public static void Run(Action<App> body)
+        {
+            OnUi(() =>
+            {
+                // Panes of earlier windows stay subscribed to the project's static events; a test
+                // starts as a fresh program would.
+                foreach (string name in new[] { "OnLoad", "OnUnload", "OnVisibilityDataUpdate" })
+                {
+                    typeof(Project).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                }
+                App app = new App();
+                try
+                {
+                    app.Start();
+                    body(app);
+                }
+                finally
+                {
+                    if (app.Form != null && !app.Form.IsDisposed)
+                    {
+                        app.Form.Dispose();
+                    }
+                }
+            });
         }
 
         public void Start()
