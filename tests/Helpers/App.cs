@@ -120,14 +120,14 @@ namespace GtaToFps.Tests.Helpers
         /// <summary>
         /// Draws frames and pumps messages until the condition holds.
         /// </summary>
-        public void Pump(Func<bool> until, int timeoutMs = 30000)
+        public void Pump(Func<bool> until)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (!until())
             {
-                if (watch.ElapsedMilliseconds > timeoutMs)
+                if (watch.ElapsedMilliseconds > 30000)
                 {
-                    throw new TimeoutException("waited " + timeoutMs + " ms; log: " + Log);
+                    throw new TimeoutException("waited 30 s; log: " + Log);
                 }
                 if (Form.Created)
                 {

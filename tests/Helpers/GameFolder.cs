@@ -14,9 +14,8 @@ namespace GtaToFps.Tests.Helpers
     /// strip of 3) and a pane of glass (4, with alpha), with one bad line that the parsers report.
     /// Seen from the starting camera the house is past its draw distance of 300, so its lod shows.
     /// </summary>
-    public class GameFolder : IDisposable
+    public class GameFolder : TempFolder
     {
-        public readonly string Root;
         public readonly GameInput GameInput;
 
         /// <summary>
@@ -37,8 +36,6 @@ namespace GtaToFps.Tests.Helpers
 
         public GameFolder(Project.Game game)
         {
-            Root = Path.Combine(Path.GetTempPath(), "gtatofps_" + Guid.NewGuid().ToString("N")) + "/";
-            Directory.CreateDirectory(Root + "data/maps");
             Directory.CreateDirectory(Root + "models");
 
             short version = game == Project.Game.Gta3 ? (short)2048 : game == Project.Game.GtaViceCity ? (short)3074 : (short)6147;
@@ -111,11 +108,6 @@ namespace GtaToFps.Tests.Helpers
             path = path.Replace('\\', '/');
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, text);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(Root, true);
         }
     }
 }
