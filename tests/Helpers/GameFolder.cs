@@ -70,7 +70,7 @@ namespace GtaToFps.Tests.Helpers
                     foreach (string name in loader.IdeListSourceFilenames()) Write(loader.IdeGetFullFilename(name), "");
                     foreach (string name in loader.IplListSourceFilenames()) Write(loader.IplGetFullFilename(name), "");
                     Write("data/maps/LA/LAn.ide", "objs\n100, abchouse, city, 300, 0\n101, lodhouse, city, 2000, 0\n102, glass, city, 300, 4\nend\n");
-                    Write("data/maps/LA/LAn.ipl", "inst\n100, abchouse, 0, 0, 0, 20, 0, 0, 0, 1, -1\n101, lodhouse, 0, 0, 0, 20, 0, 0, 0, 1, -1\n102, glass, 0, 0, 0, -200, 0, 0, 0, 1, -1\nend\n");
+                    Write("data/maps/LA/LAn.ipl", "inst\n100, abchouse, 0, 0, 20, 0, 0, 0, 0, 1, -1\n101, lodhouse, 0, 0, 20, 0, 0, 0, 0, 1, -1\n102, glass, 0, 0, -200, 0, 0, 0, 0, 1, -1\nend\n");
                     break;
             }
             if (game != Project.Game.GtaSanAndreas)

@@ -57,10 +57,13 @@ namespace GtaToFps.Tests.Rules
         }
 
         [Fact]
-        public void SanAndreasPlacementKeepsTheFilesAxes()
+        public void SanAndreasPlacementSwapsYAndZOfPositionAndRotation()
         {
-            IplData data = SaIplParser.CreateInstance("7, islandlodx, 0, 10, 20, 30, 0, 0, 0, 1, -1");
-            Near(new[] { 11f, 20f, 30f }, Place(data.Matrix, 1, 0, 0));
+            float half = (float)Math.Sqrt(0.5);
+            IplData data = SaIplParser.CreateInstance(string.Format("7, islandlodx, 0, 10, 20, 30, 0, 0, {0}, {0}, -1", half));
+            // Position (10, 30, 20) after the swap, then a quarter turn about Y.
+            Near(new[] { 10f, 30f, 19f }, Place(data.Matrix, 1, 0, 0));
+            Near(new[] { 11f, 30f, 20f }, Place(data.Matrix, 0, 0, 1));
             Assert.Equal(Scenery.Lod.Medium, data.Lod);
         }
 

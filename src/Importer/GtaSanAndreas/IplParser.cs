@@ -13,7 +13,8 @@ namespace GtaToFps.Importer.GtaSanAndreas
         public static IplData CreateInstance(string text)
         {
             // The line is lower-cased before splitting so the LOD prefix tests ignore case.
-            // Fields: 0 id, 1 name, 3-5 position, 6-9 quaternion X Y Z W.
+            // Fields: 0 id, 1 name, 3-5 position, 6-9 quaternion X Y Z W. The file is Z-up, so Y
+            // and Z of the position and the quaternion are swapped, as in the other games.
             string[] parts = text.ToLower().Split(_splitAt, StringSplitOptions.RemoveEmptyEntries);
 
             IplData IplData = new IplData();
@@ -21,14 +22,14 @@ namespace GtaToFps.Importer.GtaSanAndreas
 
             Quaternion quaternion = new Quaternion();
             quaternion.X = Single.Parse(parts[6]);
-            quaternion.Y = Single.Parse(parts[7]);
-            quaternion.Z = Single.Parse(parts[8]);
+            quaternion.Y = Single.Parse(parts[8]);
+            quaternion.Z = Single.Parse(parts[7]);
             quaternion.W = Single.Parse(parts[9]);
 
             Vector3 translation = new Vector3();
             translation.X = Single.Parse(parts[3]);
-            translation.Y = Single.Parse(parts[4]);
-            translation.Z = Single.Parse(parts[5]);
+            translation.Y = Single.Parse(parts[5]);
+            translation.Z = Single.Parse(parts[4]);
 
             Vector3 scale = new Vector3(1.0f, 1.0f, 1.0f);
             IplData.Matrix = new Matrix();
