@@ -12,10 +12,10 @@ namespace GtaToFps.Exceptions
         public string Error;
 
         /// <summary>
-        /// This hides Exception.Message rather than overriding it. Through an Exception-typed
-        /// reference, the base text is returned.
+        /// Overrides Exception.Message, so the text is the same through an Exception-typed
+        /// reference.
         /// </summary>
-        public string Message
+        public override string Message
         {
             get
             {

@@ -125,6 +125,7 @@ namespace GtaToFps.Forms
                 gameStateComboBox.Text = "Available";
                 gameLocationTextBox.Text = Neaten.Dir(
                     (string)registryKey.GetValue(guessPath2)) + guess;
+                registryKey.Close();
             }
 
             // The row is written directly as well. Setting the combo text to the item that is

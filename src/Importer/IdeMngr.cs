@@ -148,7 +148,7 @@ namespace GtaToFps.Importer
                             catch (DataFile exc)
                             {
                                 // something has fouled up
-                                exc.LineNumber = lineNr - 1;
+                                exc.LineNumber = lineNr;
                                 // A bad entry is logged to messages, and reading continues with
                                 // the next line.
                                 exc.Error = String.Format("Invalid ide entry ({0})", line);
@@ -202,7 +202,8 @@ namespace GtaToFps.Importer
         /// <summary>
         /// Pairs entries whose dff names match after the first three characters. For example,
         /// "lodhouse" and "abchouse" both give "house". The link is set on both entries, so an
-        /// entry that already has a partner is skipped, and each entry takes only the first match.
+        /// entry that already has a partner is skipped, on either side, and each entry takes only
+        /// the first match.
         /// </summary>
         private void LinkLods(ArrayList itemsAsList)
         {
@@ -215,7 +216,7 @@ namespace GtaToFps.Importer
                 name1 = item1.Data.DffName.Substring(3);
                 foreach (IdeEntry item2 in itemsAsList)
                 {
-                    if (item1 == item2)
+                    if (item1 == item2 || item2.LodPartner != null)
                         continue;
 
                     name2 = item2.Data.DffName.Substring(3);

@@ -131,7 +131,7 @@ namespace GtaToFps.Importer
                         }
                         catch (DataFile ex)
                         {
-                            ex.LineNumber = lineNumber - 1;
+                            ex.LineNumber = lineNumber;
                             ex.Error = "Invalid Ipl Entry (" + text + ")";
                             ex.Filename = filename;
                             _messages.Add(ex.Message);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Microsoft.DirectX;
 using static GtaToFps.Data.Scenery;
 
@@ -31,17 +32,17 @@ namespace GtaToFps.Importer.Gta3
             // The second and third values of each vector are swapped between the file and Y/Z. For
             // example, position "1, 2, 3" becomes (1, 3, 2), and rotation Y/Z are swapped the same
             // way.
-            Vector3 scale = new Vector3(Single.Parse(lexigram[5]), 
-                Single.Parse(lexigram[7]), Single.Parse(lexigram[6]));
+            Vector3 scale = new Vector3(Single.Parse(lexigram[5], CultureInfo.InvariantCulture), 
+                Single.Parse(lexigram[7], CultureInfo.InvariantCulture), Single.Parse(lexigram[6], CultureInfo.InvariantCulture));
             Quaternion rotation = new Quaternion();
-            rotation.X = Single.Parse(lexigram[8]);
-            rotation.Y = Single.Parse(lexigram[10]);
-            rotation.Z = Single.Parse(lexigram[9]);
-            rotation.W = Single.Parse(lexigram[11]);
+            rotation.X = Single.Parse(lexigram[8], CultureInfo.InvariantCulture);
+            rotation.Y = Single.Parse(lexigram[10], CultureInfo.InvariantCulture);
+            rotation.Z = Single.Parse(lexigram[9], CultureInfo.InvariantCulture);
+            rotation.W = Single.Parse(lexigram[11], CultureInfo.InvariantCulture);
             Vector3 position = new Vector3();
-            position.X = Single.Parse(lexigram[2]);
-            position.Y = Single.Parse(lexigram[4]);
-            position.Z = Single.Parse(lexigram[3]);
+            position.X = Single.Parse(lexigram[2], CultureInfo.InvariantCulture);
+            position.Y = Single.Parse(lexigram[4], CultureInfo.InvariantCulture);
+            position.Z = Single.Parse(lexigram[3], CultureInfo.InvariantCulture);
 
             iplData.Matrix = new Matrix();
             iplData.Matrix.Transform(Vector3.Empty, Quaternion.Identity, scale, Vector3.Empty, rotation, position);

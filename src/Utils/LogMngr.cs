@@ -30,7 +30,7 @@ namespace GtaToFps.Utils
 		public void SaveToFile(string filename, string channels)
 		{
 			char[] channelSeparator = new char[2] { ',', ' ' };
-			string[] channelNames = channels == null ? null : channels.Split(channelSeparator);
+			string[] channelNames = channels == null ? null : channels.Split(channelSeparator, StringSplitOptions.RemoveEmptyEntries);
 
 			using (TextWriter writer = new StreamWriter(filename, true))
 			{
@@ -41,9 +41,9 @@ namespace GtaToFps.Utils
 				foreach (Entry entry in _entries)
 				{
 					bool shouldWrite = (channelNames == null);
-					// Comma and space both separate names, so "a, b" yields an empty name between
-					// them; an empty name matches only another empty name.
-					string[] entryChannels = entry.Channels.Split(channelSeparator);
+					// Comma and space both separate names, so "a, b" gives "a" and "b"; the empty
+					// piece between them is dropped.
+					string[] entryChannels = entry.Channels.Split(channelSeparator, StringSplitOptions.RemoveEmptyEntries);
 					if (!shouldWrite)
 					{
 						foreach (string channelName in channelNames)

@@ -8,13 +8,14 @@ namespace GtaToFps.Tests.Helpers
 {
     /// <summary>
     /// One model for a test DFF: positions (x, y, z per vertex, in file order), optional colours
-    /// and uvs, one index run per material, and the texture name of each material (null: none).
+    /// and uvs (and a second uv set), one index run per material, and the texture name of each material (null: none).
     /// </summary>
     public class TestModel
     {
         public float[] Positions;
         public int[] Colors;
         public float[] Uvs;
+        public float[] Uvs2;
         public int[][] Indices;
         public string[] Textures;
         public bool IsTriStrip;
@@ -72,7 +73,7 @@ namespace GtaToFps.Tests.Helpers
         {
             short v = model.Version;
             int vertexCount = model.Positions.Length / 3;
-            int flags = 0x2 | (model.IsTriStrip ? 0x1 : 0) | (model.Uvs != null ? 0x4 : 0) | (model.Colors != null ? 0x8 : 0);
+            int flags = 0x2 | (model.IsTriStrip ? 0x1 : 0) | (model.Uvs != null ? 0x4 : 0) | (model.Colors != null ? 0x8 : 0) | (model.Uvs2 != null ? 0x80 : 0);
             bool old = v == 0 || v == 2048 || v == 3074;
             int[] faces = model.IsTriStrip ? new int[0] : model.Indices.SelectMany(i => i).ToArray();
 
@@ -88,7 +89,7 @@ namespace GtaToFps.Tests.Helpers
                     w.Write(0); w.Write(0); w.Write(0);
                 }
                 foreach (int color in model.Colors ?? new int[0]) w.Write(color);
-                foreach (float uv in model.Uvs ?? new float[0]) w.Write(uv);
+                foreach (float uv in (model.Uvs ?? new float[0]).Concat(model.Uvs2 ?? new float[0])) w.Write(uv);
                 for (int i = 0; i < faces.Length; i += 3)
                 {
                     w.Write((short)faces[i]); w.Write((short)faces[i + 1]); w.Write((short)0); w.Write((short)faces[i + 2]);

@@ -68,7 +68,7 @@ namespace GtaToFps.Tests.Rules
 
                 Assert.Equal(new[]
                 {
-                    "data/maps/gta3.ide @line 4 = Invalid ide entry (101, short, city, 2, 100, 0)",
+                    "data/maps/gta3.ide @line 5 = Invalid ide entry (101, short, city, 2, 100, 0)",
                     "data/maps/gta3.ide @line 5 = No end clause for section (Objects)",
                 }, messages.ToArray());
                 Assert.Equal(103, ide.Items.Length);

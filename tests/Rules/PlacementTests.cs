@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Globalization;
+using System.Threading;
 using GtaToFps.Data;
 using GtaToFps.Exceptions;
 using GtaToFps.Importer;
@@ -44,6 +46,18 @@ namespace GtaToFps.Tests.Rules
             Near(new[] { 10f, 30f, 19f }, Place(data.Matrix, 1, 0, 0));
             Near(new[] { 10f, 33f, 20f }, Place(data.Matrix, 0, 1, 0));
             Near(new[] { 12f, 30f, 20f }, Place(data.Matrix, 0, 0, 1));
+
+            // Dotted decimals read the same under a culture whose decimal separator is a comma.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Near(new[] { 10.5f, 0f, 0f }, Place(Gta3IplParser.CreateInstance("1, thing, 10.5, 0, 0, 1, 1, 1, 0, 0, 0, 1").Matrix, 0, 0, 0));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -80,7 +94,7 @@ namespace GtaToFps.Tests.Rules
 
                 Assert.Equal(new[] { 7 }, new[] { ((IplEntry)ipl.Items[0]).Data.Id });
                 Assert.Single(ipl.Items);
-                Assert.Equal(new[] { folder.Root + "data/maps/a.ipl @line 7 = Invalid Ipl Entry (8, thing, 0, 1, 2)" }, messages.ToArray());
+                Assert.Equal(new[] { folder.Root + "data/maps/a.ipl @line 8 = Invalid Ipl Entry (8, thing, 0, 1, 2)" }, messages.ToArray());
             }
         }
     }

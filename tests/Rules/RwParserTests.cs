@@ -78,6 +78,7 @@ namespace GtaToFps.Tests.Rules
             ParsedData strip = Dff(new TestModel { Positions = new float[12], Indices = new[] { new[] { 0, 1, 2, 3 } }, Textures = new string[] { null }, IsTriStrip = true });
             Assert.True(strip.IsTriStrip);
             Assert.Equal(new[] { 0, 1, 2, 3 }, strip.Materials[0].Triangles);
+            Assert.Equal(2, strip.Materials[0].TriangleCount);
         }
 
         [Theory]
@@ -90,6 +91,12 @@ namespace GtaToFps.Tests.Rules
             CustomVertex.PositionColoredTextured[] vertices = (CustomVertex.PositionColoredTextured[])data.Vertices;
             Assert.Equal(new[] { 0.25f, 0.75f }, new[] { vertices[1].Tu, vertices[1].Tv });
             Assert.Equal(new[] { 7f, 9f, 8f }, new[] { vertices[2].X, vertices[2].Y, vertices[2].Z });
+
+            // A second uv set is passed over.
+            data = Dff(new TestModel { Version = version, Positions = Triangle, Uvs = new float[] { 0, 0, 0.25f, 0.75f, 0, 0 },
+                Uvs2 = new float[6], Indices = OneTriangle, Textures = new[] { "wall" } });
+            CustomVertex.PositionTextured[] textured = (CustomVertex.PositionTextured[])data.Vertices;
+            Assert.Equal(new[] { 0.25f, 0.75f, 7f, 9f }, new[] { textured[1].Tu, textured[1].Tv, textured[2].X, textured[2].Y });
         }
 
         [Fact]

@@ -51,6 +51,8 @@ namespace GtaToFps.Tests.Rules
                 undo.Redo();
                 Assert.Equal(new[] { "undo c", "redo d", "undo d", "redo d" }, done.Skip(4));
                 Assert.Equal(3, undo.CurrentCommandIdx);
+                ListView rows = undo.Controls.OfType<ListView>().Single();
+                Assert.Equal(new[] { "None", "a", "b", "d" }, rows.Items.Cast<ListViewItem>().Select(i => i.Text));
             });
         }
 

@@ -51,7 +51,7 @@ namespace GtaToFps.Forms.Panes
         public SceneryPane(Manager panes)
         {
             // Project events are subscribed to a static event, so the pane is kept alive by
-            // Project until unsubscribed, which this class never does.
+            // Project until Dispose unsubscribes it.
             _panes = panes;
 
             InitializeComponent();
@@ -140,6 +140,8 @@ namespace GtaToFps.Forms.Panes
         {
             if (disposing)
             {
+                Project.OnLoad -= new Project.LoadHandler(Project_OnLoad);
+                Project.OnUnload -= new Project.UnloadHandler(Project_OnUnload);
                 if (components != null)
                 {
                     components.Dispose();

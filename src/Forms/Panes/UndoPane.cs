@@ -22,14 +22,18 @@ namespace GtaToFps.Forms.Panes
 		}
 
         /// <summary>
-        /// Adding after an undo drops the redo tail. With 5 commands and index 2, indices 3 and 4
-        /// are removed.
+        /// Adding after an undo drops the redo tail and its rows. With 5 commands and index 2,
+        /// indices 3 and 4 are removed.
         /// </summary>
         public void AddAndApplyCommand(ICommand command)
         {
             if (_currentCommandIdx + 1 < _commands.Count)
             {
                 _commands.RemoveRange(_currentCommandIdx + 1, _commands.Count - _currentCommandIdx - 1);
+                while (undoListView.Items.Count > _commands.Count)
+                {
+                    undoListView.Items.RemoveAt(undoListView.Items.Count - 1);
+                }
             }
 
             // Applied before it is recorded, so a command whose Redo throws is never added.

@@ -135,8 +135,9 @@ namespace GtaToFps.Importer.Gta3
 				mat.AlphaName = alphaName;
 				mat.Triangles = data.Indices;
 				mat.FirstTriangleIdx = 0;
-				// Index count divided by 3, so 12 indices give 4.
-				mat.TriangleCount = mat.Triangles.Length / 3;
+				// A list has 3 indices per triangle, so 12 indices give 4; a strip of n indices
+				// makes n - 2.
+				mat.TriangleCount = result.IsTriStrip ? mat.Triangles.Length - 2 : mat.Triangles.Length / 3;
 
 				result.Materials[binIdx] = mat;
 			}

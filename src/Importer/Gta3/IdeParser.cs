@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Serialization;
 using GtaToFps.Exceptions;
 using GtaToFps.Data;
@@ -25,7 +26,7 @@ namespace GtaToFps.Importer.Gta3
             if(num > param.Length-5)
                 throw new DataFile();
             for(int n=0; n<num; n++)
-                rtn.DrawDistances[n] = float.Parse(param[4+n]);
+                rtn.DrawDistances[n] = float.Parse(param[4+n], CultureInfo.InvariantCulture);
             rtn.RenderFlags= int.Parse(param[4+num]);
             rtn.Lod        = Scenery.Lod.High;
             // "lod" is checked first; names beginning with "islandlod" do not begin with "lod", so
@@ -51,7 +52,7 @@ namespace GtaToFps.Importer.Gta3
             int num        = int.Parse(param[3]);
             rtn.DrawDistances = new float[num];
             for(int n=0; n<num; n++)
-                rtn.DrawDistances[n] = float.Parse(param[4+n]);
+                rtn.DrawDistances[n] = float.Parse(param[4+n], CultureInfo.InvariantCulture);
             rtn.RenderFlags= int.Parse(param[4+num]);
             rtn.Lod        = Scenery.Lod.High;
             if     (rtn.DffName.StartsWith("lod"))       rtn.Lod = Scenery.Lod.Medium;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using GtaToFps.Utils;
 
 namespace GtaToFps.Importer.GtaSanAndreas
@@ -15,7 +16,7 @@ namespace GtaToFps.Importer.GtaSanAndreas
 			data.DffName = (parsed[1] + ".dff").ToLower();
 			data.TexdictName = (parsed[2] + ".txd").ToLower();
 			data.DrawDistances = new float[1];
-			data.DrawDistances[0] = float.Parse(parsed[3]);
+			data.DrawDistances[0] = float.Parse(parsed[3], CultureInfo.InvariantCulture);
 			data.RenderFlags = int.Parse(parsed[4]);
 			data.Lod = GtaToFps.Data.Scenery.Lod.High;
 			// The order of these checks matters: "islandlod" does not start with "lod", so it
@@ -41,7 +42,7 @@ namespace GtaToFps.Importer.GtaSanAndreas
 			data.DffName = parsed[1] + ".dff";
 			data.TexdictName = parsed[2] + ".txd";
 			data.DrawDistances = new float[1];
-			data.DrawDistances[0] = float.Parse(parsed[3]);
+			data.DrawDistances[0] = float.Parse(parsed[3], CultureInfo.InvariantCulture);
 			data.RenderFlags = int.Parse(parsed[4]);
 			data.Lod = GtaToFps.Data.Scenery.Lod.High;
 			if (data.DffName.StartsWith("lod"))

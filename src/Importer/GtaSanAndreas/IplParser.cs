@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Microsoft.DirectX;
 using GtaToFps.Data;
 using static GtaToFps.Data.Scenery;
@@ -21,15 +22,15 @@ namespace GtaToFps.Importer.GtaSanAndreas
             IplData.Id = Int32.Parse(parts[0]);
 
             Quaternion quaternion = new Quaternion();
-            quaternion.X = Single.Parse(parts[6]);
-            quaternion.Y = Single.Parse(parts[8]);
-            quaternion.Z = Single.Parse(parts[7]);
-            quaternion.W = Single.Parse(parts[9]);
+            quaternion.X = Single.Parse(parts[6], CultureInfo.InvariantCulture);
+            quaternion.Y = Single.Parse(parts[8], CultureInfo.InvariantCulture);
+            quaternion.Z = Single.Parse(parts[7], CultureInfo.InvariantCulture);
+            quaternion.W = Single.Parse(parts[9], CultureInfo.InvariantCulture);
 
             Vector3 translation = new Vector3();
-            translation.X = Single.Parse(parts[3]);
-            translation.Y = Single.Parse(parts[5]);
-            translation.Z = Single.Parse(parts[4]);
+            translation.X = Single.Parse(parts[3], CultureInfo.InvariantCulture);
+            translation.Y = Single.Parse(parts[5], CultureInfo.InvariantCulture);
+            translation.Z = Single.Parse(parts[4], CultureInfo.InvariantCulture);
 
             Vector3 scale = new Vector3(1.0f, 1.0f, 1.0f);
             IplData.Matrix = new Matrix();

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Microsoft.DirectX;
 
 namespace GtaToFps.Importer.GtaViceCity
@@ -25,17 +26,18 @@ namespace GtaToFps.Importer.GtaViceCity
             // Columns 6 to 8 hold scale; Y and Z are swapped in scale, rotation and position to
             // match the preview axes.
             Vector3 rotPry = new Vector3(
-                float.Parse(cols[6]), float.Parse(cols[8]), float.Parse(cols[7]));
+                float.Parse(cols[6], CultureInfo.InvariantCulture), float.Parse(cols[8], CultureInfo.InvariantCulture),
+                float.Parse(cols[7], CultureInfo.InvariantCulture));
             Quaternion rotQuat = new Quaternion();
-            rotQuat.X = float.Parse(cols[ 9]);
-            rotQuat.Y = float.Parse(cols[11]);
-            rotQuat.Z = float.Parse(cols[10]);
-            rotQuat.W = float.Parse(cols[12]);
+            rotQuat.X = float.Parse(cols[ 9], CultureInfo.InvariantCulture);
+            rotQuat.Y = float.Parse(cols[11], CultureInfo.InvariantCulture);
+            rotQuat.Z = float.Parse(cols[10], CultureInfo.InvariantCulture);
+            rotQuat.W = float.Parse(cols[12], CultureInfo.InvariantCulture);
 
             Vector3 translate = new Vector3();
-            translate.X = float.Parse(cols[3]);
-            translate.Y = float.Parse(cols[5]);
-            translate.Z = float.Parse(cols[4]);
+            translate.X = float.Parse(cols[3], CultureInfo.InvariantCulture);
+            translate.Y = float.Parse(cols[5], CultureInfo.InvariantCulture);
+            translate.Z = float.Parse(cols[4], CultureInfo.InvariantCulture);
 
             iplData.Matrix = new Matrix();
             iplData.Matrix.Transform(

@@ -72,11 +72,12 @@ namespace GtaToFps.Importer.RwTypes
                 }
             }
 
-            if ((Flag & (short)Flags.TEXTURE) != 0)
+            // TEXTURE2 marks a second set after the first; only the first is kept.
+            if ((Flag & (short)(Flags.TEXTURE | Flags.TEXTURE2)) != 0)
             {
                 Uvs = new float[vertexCount * 2];
                 // These versions store each pair with the V value first, so the first float goes
-                // to slot 1. Versions other than these, 4099 and 6147 leave every UV at zero.
+                // to slot 1. All other versions store U first.
                 if (header.VersionNumber == 0 || header.VersionNumber == 2048 || header.VersionNumber == 3074)
                 {
                     for (int i = 0; i < vertexCount; i++)
@@ -85,13 +86,17 @@ namespace GtaToFps.Importer.RwTypes
                         Uvs[i * 2 + 0] = reader.ReadFloat32();
                     }
                 }
-                else if (header.VersionNumber == 4099 || header.VersionNumber == 6147)
+                else
                 {
                     for (int i = 0; i < vertexCount; i++)
                     {
                         Uvs[i * 2 + 0] = reader.ReadFloat32();
                         Uvs[i * 2 + 1] = reader.ReadFloat32();
                     }
+                }
+                if ((Flag & (short)Flags.TEXTURE2) != 0)
+                {
+                    reader.Advance(vertexCount * 8);
                 }
             }
 
@@ -127,9 +132,13 @@ namespace GtaToFps.Importer.RwTypes
             if ((Flag & (int)Flags.NORMAL) != 0)
             {
                 Normals = new Vector3[vertexCount];
+                // Y and Z are swapped as for the vertices.
                 for (int i = 0; i < vertexCount; i++)
                 {
-                    Normals[i] = reader.ReadVector3();
+                    Vector3 n = reader.ReadVector3();
+                    Normals[i].X = n.X;
+                    Normals[i].Y = n.Z;
+                    Normals[i].Z = n.Y;
                 }
             }
         }
