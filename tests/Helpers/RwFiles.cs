@@ -8,7 +8,8 @@ namespace GtaToFps.Tests.Helpers
 {
     /// <summary>
     /// One model for a test DFF: positions (x, y, z per vertex, in file order), optional colours
-    /// and uvs (and a second uv set), one index run per material, and the texture name of each material (null: none).
+    /// and uvs (and a second uv set), one index run per material, and the texture name of each
+    /// material (null: none).
     /// </summary>
     public class TestModel
     {
