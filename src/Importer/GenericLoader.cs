@@ -36,7 +36,7 @@ namespace GtaToFps.Importer
 
         public GenericLoader(IGameLoader gameLoader, BackgroundWorker bw, ArrayList messages)
         {
-            // The trailing 0, 1 and 2 passed to the managers look like their stage numbers when
+            // The trailing 0, 1 and 2 passed to the managers are their stage numbers when
             // reporting to the background worker.
             Dirs dirs = new Dirs(gameLoader, bw, 0);
             _resourceMngr = new ResourceMngr(dirs.Resources);

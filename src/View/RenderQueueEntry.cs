@@ -42,7 +42,7 @@ namespace GtaToFps.View
         public RenderQueueEntry(GtaToFps.Data.Model.Base model, RenderQueue.State state, float distanceFromCamera)
         {
             _model = model;
-            // State and distance are stored but not read by the shown code.
+            // State and distance are stored but not read.
             _state = state;
             _distanceFromCamera = distanceFromCamera;
         }

@@ -169,8 +169,8 @@ namespace GtaToFps.Forms.Panes
 
             foreach (IdeEntry entry in _project.IdeEntries)
             {
-                // Entries may be null in IdeEntries, presumably for unused ids, so they are
-                // skipped rather than shown.
+                // IdeEntries holds null for ids with no definition; those are skipped rather than
+                // shown.
                 if (entry == null)
                 {
                     continue;
