@@ -63,9 +63,9 @@ namespace GtaToFps
         /// <summary>
         /// The items are in the order of Project.Visibility.
         /// </summary>
-        public void GetVisibilityFormItems(out ToolStripMenuItem[] visiblity, out ToolStripMenuItem doubleDrawDistance)
+        public void GetVisibilityFormItems(out ToolStripMenuItem[] visibility, out ToolStripMenuItem doubleDrawDistance)
         {
-            visiblity = new ToolStripMenuItem[] { allLowToolStripMenuItem, allMediumToolStripMenuItem, gameToolStripMenuItem };
+            visibility = new ToolStripMenuItem[] { allLowToolStripMenuItem, allMediumToolStripMenuItem, gameToolStripMenuItem };
             doubleDrawDistance = doubleDrawDistanceToolStripMenuItem;
         }
 

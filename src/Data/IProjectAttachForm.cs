@@ -8,7 +8,7 @@ namespace GtaToFps.Data
     public interface IProjectAttachForm
     {
         void GetVisibilityFormItems(
-            out ToolStripMenuItem[] visiblity, out ToolStripMenuItem doubleDrawDistance);
+            out ToolStripMenuItem[] visibility, out ToolStripMenuItem doubleDrawDistance);
 
         void GetCameraFormItems(
             out ToolStripMenuItem[] cameras);

@@ -23,16 +23,16 @@ namespace GtaToFps.Forms
         {
             Settings.Mngr.GameInputs.Clear();
 
-            foreach (ListViewItem itemsLv in inputGameListView.Items)
+            foreach (ListViewItem item in inputGameListView.Items)
             {
                 // The Tag object is reused and overwritten with the row text, so the edits made in
                 // the dialog land on that same instance.
-                Settings.GameInput gameInput = (Settings.GameInput)itemsLv.Tag;
-                gameInput.Type = Project.GetType(itemsLv.SubItems[0].Text);
-                gameInput.Name = itemsLv.SubItems[1].Text;
-                gameInput.DatFile = itemsLv.SubItems[2].Text;
+                Settings.GameInput gameInput = (Settings.GameInput)item.Tag;
+                gameInput.Type = Project.GetType(item.SubItems[0].Text);
+                gameInput.Name = item.SubItems[1].Text;
+                gameInput.DatFile = item.SubItems[2].Text;
                 // Any state text other than "Available" counts as not available.
-                gameInput.IsAvailable = itemsLv.SubItems[3].Text == "Available";
+                gameInput.IsAvailable = item.SubItems[3].Text == "Available";
                 
                 Settings.Mngr.GameInputs.Add(gameInput);
             }
@@ -70,13 +70,13 @@ namespace GtaToFps.Forms
                     setPathButton.Enabled =
                     guessLocationButton.Enabled = true;
 
-            ListViewItem itemsLv = lv.SelectedItems[0];
+            ListViewItem item = lv.SelectedItems[0];
             // Setting these texts raises the change handlers, which write the same values back
             // into the selected row.
-            gameNameTextBox.Text = itemsLv.SubItems[0].Text;
-            modNameTextBox.Text = itemsLv.SubItems[1].Text;
-            gameLocationTextBox.Text = itemsLv.SubItems[2].Text;
-            gameStateComboBox.Text = itemsLv.SubItems[3].Text;
+            gameNameTextBox.Text = item.SubItems[0].Text;
+            modNameTextBox.Text = item.SubItems[1].Text;
+            gameLocationTextBox.Text = item.SubItems[2].Text;
+            gameStateComboBox.Text = item.SubItems[3].Text;
         }
 
         /// <summary>
@@ -86,34 +86,34 @@ namespace GtaToFps.Forms
         /// </summary>
         private void guessLocationButton_Click(object sender, EventArgs e)
         {
-            string guessPath1 = null;
-            string guessPath2 = null;
-            string guess = null;
+            string keyName = null;
+            string valueName = null;
+            string datPath = null;
 
             Settings.GameInput gameInput = (Settings.GameInput)inputGameListView.SelectedItems[0].Tag;
             switch (gameInput.Type)
             {
                 case Project.Game.Gta3:
-                    guessPath1 = @"Software\Microsoft\Windows\CurrentVersion\App Paths\D:\gta3cdPC\gta3.exe";
-                    guessPath2 = "Path";
-                    guess = @"data/gta3.dat";
+                    keyName = @"Software\Microsoft\Windows\CurrentVersion\App Paths\D:\gta3cdPC\gta3.exe";
+                    valueName = "Path";
+                    datPath = @"data/gta3.dat";
                     break;
                 case Project.Game.GtaViceCity:
-                    guessPath1 = @"Software\Microsoft\Windows\CurrentVersion\Uninstall\{4B35F00C-E63D-40DC-9839-DF15A33EAC46}";
-                    guessPath2 = "InstallLocation";
-                    guess = @"data/gta_vc.dat";
+                    keyName = @"Software\Microsoft\Windows\CurrentVersion\Uninstall\{4B35F00C-E63D-40DC-9839-DF15A33EAC46}";
+                    valueName = "InstallLocation";
+                    datPath = @"data/gta_vc.dat";
                     break;
                 case Project.Game.GtaSanAndreas:
-                    guessPath1 = @"Software\Microsoft\Windows\CurrentVersion\Uninstall\{D417C96A-FCC7-4590-A1BB-FAF73F5BC98E}";
-                    guessPath2 = "InstallLocation";
-                    guess = @"data/gta.dat";
+                    keyName = @"Software\Microsoft\Windows\CurrentVersion\Uninstall\{D417C96A-FCC7-4590-A1BB-FAF73F5BC98E}";
+                    valueName = "InstallLocation";
+                    datPath = @"data/gta.dat";
                     break;
             }
             // A game type outside the three cases leaves the row unchanged.
-            if (guessPath1 == null)
+            if (keyName == null)
                 return;
             
-            RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(guessPath1);
+            RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(keyName);
 
             if (registryKey == null)
             {
@@ -124,7 +124,7 @@ namespace GtaToFps.Forms
             {
                 gameStateComboBox.Text = "Available";
                 gameLocationTextBox.Text = Neaten.Dir(
-                    (string)registryKey.GetValue(guessPath2)) + guess;
+                    (string)registryKey.GetValue(valueName)) + datPath;
                 registryKey.Close();
             }
 

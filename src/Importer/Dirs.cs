@@ -42,7 +42,7 @@ namespace GtaToFps.Importer
             string filename = Neaten.StandardFilename(gameLoader.DirFilename);
 
             // Get all of the manually-added dir entries from file
-            GtaToFps.Data.Resource[] forcedEntries = gameLoader.DirGetForcedEntries();
+            Resource[] forcedEntries = gameLoader.DirGetForcedEntries();
 
             try
             {
@@ -64,14 +64,14 @@ namespace GtaToFps.Importer
                         // The second value is also a block count, so Length is in bytes.
                         _resources[i].Offset = dirReader.ReadInt32() * 2048; // dir file entries are stored in 2048 blocks
                         _resources[i].Length = dirReader.ReadInt32() * 2048;
-                        string temp = Encoding.ASCII.GetString(dirReader.ReadBytes(24));
-                        int nullIdx = temp.IndexOf('\0');
-                        // A name with no terminator inside its 24 bytes is left as null Filename
-                        // and is not lowercased.
+                        string name = Encoding.ASCII.GetString(dirReader.ReadBytes(24));
+                        int nullIdx = name.IndexOf('\0');
+                        // A name with no terminator inside its 24 bytes keeps the placeholder
+                        // Filename and is not lowercased.
                         if (nullIdx != -1)
                         {
-                            temp = temp.Substring(0, nullIdx).ToLower();
-                            _resources[i].Filename = temp;
+                            name = name.Substring(0, nullIdx).ToLower();
+                            _resources[i].Filename = name;
                         }
 
                         _resources[i].ParentFilename = gameLoader.DirMainDataFilename;

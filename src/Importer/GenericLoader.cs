@@ -150,11 +150,11 @@ namespace GtaToFps.Importer
                         iplEntry.IdeEntry.LodPartner.IplInstances)
                     {
                         // Only X and Z are compared, so pairing ignores height.
-                        Vector3 intanceDiff =
+                        Vector3 instanceDiff =
                             new Vector3(iplEntry.Data.Matrix.M41, 0, iplEntry.Data.Matrix.M43);
-                        intanceDiff -= 
+                        instanceDiff -= 
                             new Vector3(lodInstance.Data.Matrix.M41, 0, lodInstance.Data.Matrix.M43);
-                        float length = intanceDiff.LengthSq();
+                        float length = instanceDiff.LengthSq();
 
                         // The squared distance below 10 means within about 3.16 units; a lod is
                         // added only when exactly one candidate is that close, so ambiguous

@@ -136,13 +136,13 @@ namespace GtaToFps.Importer
                         // its just an ordinary line of ide stuff
                         else
                         {
-                            IdeEntry idm = null;
+                            IdeEntry entry = null;
 
                             try
                             {
                                 // Lines in path or 2dfx sections, or outside any section, return
                                 // null and are skipped.
-                                idm = this.CreateAndAddIdeEntry(resourceMngr,
+                                entry = this.CreateAndAddIdeEntry(resourceMngr,
                                     itemsAsList, section, line, filename);
                             }
                             catch (DataFile exc)
@@ -157,11 +157,11 @@ namespace GtaToFps.Importer
                             }
 
                             // make note of id if the entry is valid
-                            if (idm != null)
+                            if (entry != null)
                             {
                                 // highestId sets the size of the id-indexed array.
-                                if (idm.Data.Id > highestId)
-                                    highestId = idm.Data.Id;
+                                if (entry.Data.Id > highestId)
+                                    highestId = entry.Data.Id;
                             }
                         }
                     }
@@ -180,23 +180,23 @@ namespace GtaToFps.Importer
         private IdeEntry CreateAndAddIdeEntry(ResourceMngr resourceMngr, ArrayList items,
             Type type, string text, string filename)
         {
-            IdeData idd = null;
+            IdeData ideData = null;
 
             switch (type)
             {
                 case Type.Objects:
-                    idd = _gameLoader.IdeCreateObject(text, filename);
+                    ideData = _gameLoader.IdeCreateObject(text, filename);
                     break;
                 case Type.TimedObjects:
-                    idd = _gameLoader.IdeCreateTimedObject(text, filename);
+                    ideData = _gameLoader.IdeCreateTimedObject(text, filename);
                     break;
                 default:
                     return null;
             }
 
-            IdeEntry id = new IdeEntry(idd, resourceMngr, items);
-            items.Add(id);
-            return id;
+            IdeEntry entry = new IdeEntry(ideData, resourceMngr, items);
+            items.Add(entry);
+            return entry;
         }
 
         /// <summary>

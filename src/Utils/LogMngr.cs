@@ -34,10 +34,10 @@ namespace GtaToFps.Utils
 
 			using (TextWriter writer = new StreamWriter(filename, true))
 			{
-				const string smallStar = "--------------------------------------------";
-				writer.WriteLine(smallStar);
+				const string separator = "--------------------------------------------";
+				writer.WriteLine(separator);
 				writer.WriteLine("start log");
-				writer.WriteLine(smallStar);
+				writer.WriteLine(separator);
 				foreach (Entry entry in _entries)
 				{
 					bool shouldWrite = (channelNames == null);
@@ -83,9 +83,9 @@ namespace GtaToFps.Utils
 						writer.WriteLine(entry.Text);
 					}
 				}
-				writer.WriteLine(smallStar);
+				writer.WriteLine(separator);
 				writer.WriteLine("end log");
-				writer.WriteLine(smallStar);
+				writer.WriteLine(separator);
 				writer.WriteLine("");
 				writer.WriteLine("");
 			} // dispose of writer

@@ -138,8 +138,8 @@ namespace GtaToFps.View
 		private void OnSceneryDoubleClick(Data.Scenery scenery)
 		{
 			// Centres on the first model of the scenery; this throws if it has no models.
-			Data.Model.Base base0 = (Data.Model.Base)scenery.Models[0];
-			_cameraLookAt = new Vector3(base0.Matrix.M41, base0.Matrix.M42, base0.Matrix.M43);
+			Data.Model.Base firstModel = (Data.Model.Base)scenery.Models[0];
+			_cameraLookAt = new Vector3(firstModel.Matrix.M41, firstModel.Matrix.M42, firstModel.Matrix.M43);
 		}
 
 		private Forms.Panes.Manager _panes;

@@ -30,9 +30,9 @@ namespace GtaToFps.Data.Texdict
             }
         }
 
-        public Base(Resource TexdictResource, IParser parserTexdict)
+        public Base(Resource texdictResource, IParser parserTexdict)
         {
-            _resource = TexdictResource;
+            _resource = texdictResource;
             _parserTexdict = parserTexdict;
             _isInvalid = false;
             _referenceCount = 0;

@@ -14,9 +14,9 @@ namespace GtaToFps.Forms.Panes
             // each child.
             control.SuspendLayout();
 
-            foreach (Control cchild in control.Controls)
+            foreach (Control child in control.Controls)
             {
-                cchild.SuspendLayout();
+                child.SuspendLayout();
             }
 
             // Each call adds 49 x 46 pixels, so calling it twice on the same control grows it
@@ -25,9 +25,9 @@ namespace GtaToFps.Forms.Panes
 
             control.Size = new Size(control.Width + sizeIssues.X, control.Height + sizeIssues.Y);
             
-            foreach (Control cchild in control.Controls)
+            foreach (Control child in control.Controls)
             {
-                cchild.ResumeLayout(false);
+                child.ResumeLayout(false);
             }
 
             control.ResumeLayout(false);

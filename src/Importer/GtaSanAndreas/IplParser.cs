@@ -18,8 +18,8 @@ namespace GtaToFps.Importer.GtaSanAndreas
             // and Z of the position and the quaternion are swapped, as in the other games.
             string[] parts = text.ToLower().Split(_splitAt, StringSplitOptions.RemoveEmptyEntries);
 
-            IplData IplData = new IplData();
-            IplData.Id = Int32.Parse(parts[0]);
+            IplData iplData = new IplData();
+            iplData.Id = Int32.Parse(parts[0]);
 
             Quaternion quaternion = new Quaternion();
             quaternion.X = Single.Parse(parts[6], CultureInfo.InvariantCulture);
@@ -33,23 +33,23 @@ namespace GtaToFps.Importer.GtaSanAndreas
             translation.Z = Single.Parse(parts[4], CultureInfo.InvariantCulture);
 
             Vector3 scale = new Vector3(1.0f, 1.0f, 1.0f);
-            IplData.Matrix = new Matrix();
+            iplData.Matrix = new Matrix();
             // Unit scale with no scaling or rotation centre, so the instance is rotated by the
             // quaternion and then translated.
-            IplData.Matrix.Transform(Vector3.Empty, Quaternion.Identity, scale, Vector3.Empty, quaternion, translation);
+            iplData.Matrix.Transform(Vector3.Empty, Quaternion.Identity, scale, Vector3.Empty, quaternion, translation);
 
-            IplData.Lod = Lod.High;
+            iplData.Lod = Lod.High;
             // Names starting with "lod" or "islandlod" become Medium; all others stay High.
             if (parts[1].StartsWith("lod"))
             {
-                IplData.Lod = Lod.Medium;
+                iplData.Lod = Lod.Medium;
             }
             else if (parts[1].StartsWith("islandlod"))
             {
-                IplData.Lod = Lod.Medium;
+                iplData.Lod = Lod.Medium;
             }
 
-            return IplData;
+            return iplData;
         }
     }
 }

@@ -25,7 +25,7 @@ namespace GtaToFps.Importer.GtaViceCity
 
             // Columns 6 to 8 hold scale; Y and Z are swapped in scale, rotation and position to
             // match the preview axes.
-            Vector3 rotPry = new Vector3(
+            Vector3 scale = new Vector3(
                 float.Parse(cols[6], CultureInfo.InvariantCulture), float.Parse(cols[8], CultureInfo.InvariantCulture),
                 float.Parse(cols[7], CultureInfo.InvariantCulture));
             Quaternion rotQuat = new Quaternion();
@@ -41,7 +41,7 @@ namespace GtaToFps.Importer.GtaViceCity
 
             iplData.Matrix = new Matrix();
             iplData.Matrix.Transform(
-                Vector3.Empty, Quaternion.Identity, rotPry,
+                Vector3.Empty, Quaternion.Identity, scale,
                 Vector3.Empty, rotQuat, translate);
 
             iplData.Lod = Data.Scenery.Lod.High;
