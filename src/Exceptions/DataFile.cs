@@ -19,7 +19,7 @@ namespace GtaToFps.Exceptions
         {
             get
             {
-                return "" + Filename + " @line " + LineNumber.ToString() + " = " + Error;
+                return Filename + " @line " + LineNumber.ToString() + " = " + Error;
             }
         }
     }

@@ -191,8 +191,8 @@ namespace GtaToFps.Importer
                     ideEntry.Data.Lod);
 
                 model.SetAtomicIdx(ideEntry.Data.DrawDistances.Length - 1 - atomicIdx);
-                // Render flag bit 0x0004 marks the model as alpha blended.
-                model.HasAlpha = (ideEntry.Data.RenderFlags & 0x0004) == 0x0000 ?  false : true;
+                // The HasAlpha render flag marks the model as alpha blended.
+                model.HasAlpha = (ideEntry.Data.RenderFlags & (int)IdeData.Flags.HasAlpha) != 0;
 			    model.DisplayData.Id = iplEntry.Data.Id;
 			    model.DisplayData.Filename = ideEntry.Data.DffName;
                 model.DebugId = iplEntry.IdeEntry.Data.Id;

@@ -104,15 +104,15 @@ namespace GtaToFps.View
         /// </summary>
         private Texture CreateTexture16(Device device, Data.Texdict.ParsedData data)
         {
-            Format format = (Microsoft.DirectX.Direct3D.Format)0x31545844;/*MAKEFOURCC('D','X','T','1')*/
+            Format format = Format.Dxt1;
 
             switch (data.DxtFormat)
             {
                 case 1:
-                    format = (Microsoft.DirectX.Direct3D.Format)0x31545844;/*MAKEFOURCC('D','X','T','1')*/
+                    format = Format.Dxt1;
                     break;
                 case 3:
-                    format = (Microsoft.DirectX.Direct3D.Format)0x33545844;/*MAKEFOURCC('D','X','T','3')*/
+                    format = Format.Dxt3;
                     break;
             }
 

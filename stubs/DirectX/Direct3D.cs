@@ -44,7 +44,7 @@ namespace Microsoft.DirectX.Direct3D
 
     public enum TextureFilter { Linear = 2 }
 
-    public enum Format { A8R8G8B8 = 21 }
+    public enum Format { A8R8G8B8 = 21, Dxt1 = 0x31545844, Dxt3 = 0x33545844 }
 
     public enum LightType { Directional = 3 }
 

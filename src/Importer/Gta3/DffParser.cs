@@ -7,7 +7,6 @@ using GtaToFps.Importer.RwPlugins;
 using System.IO;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
-using VStride = Microsoft.DirectX.Direct3D.CustomVertex;
 
 namespace GtaToFps.Importer.Gta3
 {
@@ -57,23 +56,23 @@ namespace GtaToFps.Importer.Gta3
 
             ParsedData result = new ParsedData();
 
-            // Bit 0 of the geometry flag marks the indices as a triangle strip rather than a list.
-            result.IsTriStrip = (geometry.Flag & 1) != 0;
+            // The TRISTRIP bit of the geometry flag marks the indices as a strip rather than a list.
+            result.IsTriStrip = (geometry.Flag & (short)RwGeometry.Flags.TRISTRIP) != 0;
             result.VertexFormat = GetVertexFormat(geometry);
             // The vertex layout follows which optional arrays exist. Each case fills Vertices with
             // the matching CustomVertex struct.
-            switch ((int)result.VertexFormat)
+            switch (result.VertexFormat)
             {
-                case (int)(VertexFormats.Position | VertexFormats.Diffuse | VertexFormats.Texture1):
+                case VertexFormats.Position | VertexFormats.Diffuse | VertexFormats.Texture1:
                     ConvertPositionColoredTextured(geometry, result);
                     break;
-                case (int)(VertexFormats.Position | VertexFormats.Diffuse):
+                case VertexFormats.Position | VertexFormats.Diffuse:
                     ConvertPositionColored(geometry, result);
                     break;
-                case (int)(VertexFormats.Texture1 | VertexFormats.Position):
+                case VertexFormats.Texture1 | VertexFormats.Position:
                     ConvertPositionTextured(geometry, result);
                     break;
-                case (int)VertexFormats.Position:
+                case VertexFormats.Position:
                     ConvertPositionOnly(geometry, result);
                     break;
                 default:
@@ -167,7 +166,7 @@ namespace GtaToFps.Importer.Gta3
         {
             int numVertices = geometry.Vertices.Length;
 
-            VStride.PositionColoredTextured[] newVertices = new VStride.PositionColoredTextured[numVertices];
+            CustomVertex.PositionColoredTextured[] newVertices = new CustomVertex.PositionColoredTextured[numVertices];
 
             for (int vertexIdx = 0; vertexIdx < numVertices; vertexIdx++)
             {
@@ -188,7 +187,7 @@ namespace GtaToFps.Importer.Gta3
         {
             int numVertices = geometry.Vertices.Length;
 
-            VStride.PositionTextured[] newVertices = new VStride.PositionTextured[numVertices];
+            CustomVertex.PositionTextured[] newVertices = new CustomVertex.PositionTextured[numVertices];
 
             for (int vertexIdx = 0; vertexIdx < numVertices; vertexIdx++)
             {

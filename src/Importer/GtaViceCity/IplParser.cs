@@ -9,7 +9,7 @@ namespace GtaToFps.Importer.GtaViceCity
         /// <summary>
         /// Parses one Vice City placement line: id, name, interior, position, scale, rotation.
         /// </summary>
-        new public static IplData CreateInstance(string text)
+        public static IplData CreateInstance(string text)
         {
             string[] cols = text.ToLower().Split(_splitAt, StringSplitOptions.RemoveEmptyEntries);
             // Exactly 13 columns are required; any other count throws a data file exception.

@@ -191,10 +191,7 @@ namespace GtaToFps.Importer.RwTypes
 
         uint Expand16To32(ushort input)
         {
-            uint output = 0;
-
-            output = unchecked((uint)-1);
-            return output;
+            return uint.MaxValue;
         }
     }
 }
