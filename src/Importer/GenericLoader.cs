@@ -212,8 +212,8 @@ namespace GtaToFps.Importer
 
         private void TweakVisibilityDistances(IGameLoader gameLoader)
         {
-            float minMinDistance = gameLoader.IdeMediumLodMinDistance;
-            minMinDistance *= minMinDistance;
+            float minDistance = gameLoader.IdeMediumLodMinDistance;
+            minDistance *= minDistance;
 
             foreach (Scenery scenery in _sceneryColl)
             {
@@ -223,7 +223,7 @@ namespace GtaToFps.Importer
                 Model.Base model = (Model.Base)scenery.Models[0];
 
                 if (model.Lod != Scenery.Lod.Medium) continue;
-                model.VisibilityMin = minMinDistance;
+                model.VisibilityMin = minDistance;
             }
         }
     }
